@@ -1,0 +1,6 @@
+using System.Diagnostics;
+
+sealed class DebugLog {
+  [Conditional("DEBUG")]
+  public static void Trace(string name) {}
+}

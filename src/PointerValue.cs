@@ -1,0 +1,90 @@
+using System;
+
+internal sealed class PointerValue : ValueBase2
+{
+    private IntPtr pointer;
+
+    public IntPtr Pointer
+    {
+        get { return pointer; }
+        set { pointer = value; }
+    }
+
+    public override ValueBase2 __na9de017abfaf70d7a7552963()
+    {
+        PointerValue copy = new PointerValue();
+        copy.Pointer = pointer;
+        copy.fo(fo());
+        return copy;
+    }
+
+    public override object GetValue()
+    {
+        return Pointer;
+    }
+
+    public override void SetValue(object value)
+    {
+        Pointer = (IntPtr)value;
+    }
+
+    public override ValueKind Kind
+    {
+        get { return ValueKind.Pointer; }
+    }
+
+    public override ValueBase2 Combine(ValueBase2 other)
+    {
+        fo(other.fo());
+        ValueKind kind = other.Kind;
+        switch (kind)
+        {
+            case ValueKind.Pointer:
+                Pointer = ((PointerValue)other).Pointer;
+                break;
+            case ValueKind.Int16:
+                Pointer = (IntPtr)(int)((Int16Value)other).fq();
+                break;
+            case ValueKind.Short2:
+                Pointer = (IntPtr)(int)((ShortValue2)other).nb();
+                break;
+            case ValueKind.Integer:
+                Pointer = (IntPtr)((IntegerValue)other).Value;
+                break;
+            case ValueKind.Single:
+                Pointer = (IntPtr)(int)((SingleValue)other).aii();
+                break;
+            case ValueKind.Short:
+                Pointer = (IntPtr)(int)((ShortValue)other).Value;
+                break;
+            case ValueKind.Int64:
+                Pointer = (IntPtr)(long)((Int64Value)other).awp();
+                break;
+            case ValueKind.UInt64:
+                Pointer = (IntPtr)((UInt64Value)other).aos();
+                break;
+            case ValueKind.Double2:
+                Pointer = (IntPtr)(long)((DoubleValue2)other).gg();
+                break;
+            case ValueKind.Boolean:
+                Pointer = (IntPtr)((BooleanValue)other).awt();
+                break;
+            case ValueKind.Float:
+                Pointer = (IntPtr)(long)((FloatValue)other).awn();
+                break;
+            case ValueKind.Decimal:
+                Pointer = new IntPtr(Convert.ToInt64(((DecimalValue)other).aig()));
+                break;
+            case ValueKind.Double:
+                Pointer = (IntPtr)(long)((DoubleValue)other).ara();
+                break;
+            case ValueKind.Method:
+                MethodValue method = (MethodValue)other;
+                Pointer = method.bmg();
+                break;
+            default:
+                throw new ArgumentOutOfRangeException();
+        }
+        return this;
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+internal abstract class ValueBase : AbstractValue
+{
+    private Type valueType;
+
+    public abstract object GetValue();
+
+    public abstract void SetValue2(object value);
+
+    public abstract bool IsSameAs(ValueBase other);
+
+    public Type ValueType
+    {
+        get { return valueType; }
+        set { valueType = value; }
+    }
+}
