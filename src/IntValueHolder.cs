@@ -1,21 +1,21 @@
 using System;
 
-sealed class IntValueHolder : AbstractValue {
+sealed class IntValueHolder : ValueBase2 {
   int number;
-  public int GetValue() {
+  public override object GetValue() {
     return number;
   }
 
-  public void SetValue(int value) {
-    number = value;
+  public override void SetValue(object value) {
+    number = (int)value;
   }
 
-  public override ValueKind Kind() {
-    return ValueKind.Int;
+  public override ValueKind Kind {
+    get { return ValueKind.Int; }
   }
   public override ValueBase2 Combine(ValueBase2 d) {
-    fo(d.fo());
-    ValueKind A_0 = d.Kind();
+    Timestamp = d.Timestamp;
+    ValueKind A_0 = d.Kind;
     if (A_0 == ValueKind.Int) {
       SetValue(((IntValueHolder)d).GetValue());
     }
@@ -24,10 +24,10 @@ sealed class IntValueHolder : AbstractValue {
     }
     return this;
   }
-  public override ValueBase2 __na9de017abfaf70d7a7552963() {
+  public override ValueBase2 Clone() {
     IntValueHolder A_0 = new IntValueHolder();
     A_0.SetValue(number);
-    A_0.fo(fo());
+    A_0.Timestamp = Timestamp;
     return A_0;
   }
 }

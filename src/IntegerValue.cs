@@ -50,11 +50,11 @@ internal sealed class IntegerValue : ValueBase2
         Value = Convert.ToInt32(value);
     }
 
-    public override ValueBase2 __na9de017abfaf70d7a7552963()
+    public override ValueBase2 Clone()
     {
         IntegerValue copy = new IntegerValue();
         copy.Value = value;
-        copy.fo(fo());
+        copy.Timestamp = Timestamp;
         return copy;
     }
 
@@ -65,53 +65,53 @@ internal sealed class IntegerValue : ValueBase2
 
     public override ValueBase2 Combine(ValueBase2 other)
     {
-        fo(other.fo());
+        Timestamp = other.Timestamp;
         switch (other.Kind)
         {
-            case ValueKind.Bool:
-                Value = (int)Convert.ToByte(((BoolValue)other).aag());
+            case ValueKind.Byte:
+                Value = (int)Convert.ToByte(((BoolValue)other).Value);
                 break;
             case ValueKind.Int16:
-                Value = (int)((Int16Value)other).fq();
+                Value = (int)((Int16Value)other).Value;
                 break;
             case ValueKind.Short2:
-                Value = (int)((ShortValue2)other).nb();
+                Value = (int)((ShortValue2)other).Value;
                 break;
             case ValueKind.Integer:
                 Value = ((IntegerValue)other).Value;
                 break;
             case ValueKind.Single:
-                Value = (int)((SingleValue)other).aii();
+                Value = (int)((SingleValue)other).Value;
                 break;
-            case ValueKind.Short:
+            case ValueKind.UShort:
                 Value = (int)((ShortValue)other).Value;
                 break;
             case ValueKind.UInt64:
-                Value = Convert.ToInt32(((UInt64Value)other).aos());
+                Value = Convert.ToInt32(((UInt64Value)other).Value);
                 break;
             case ValueKind.Decimal:
-                Value = Convert.ToInt32(((DecimalValue)other).aig());
+                Value = Convert.ToInt32(((DecimalValue)other).Value);
                 break;
             case ValueKind.Boolean:
-                Value = Convert.ToInt32(((BooleanValue)other).awt());
+                Value = Convert.ToInt32(((BooleanValue)other).Value);
                 break;
             case ValueKind.Pointer:
                 Value = (int)((PointerValue)other).Pointer;
                 break;
             case ValueKind.UIntPtr:
-                Value = (int)(uint)((UIntPtrValue)other).apg();
+                Value = (int)(uint)((UIntPtrValue)other).Value;
                 break;
             case ValueKind.Float:
-                Value = (int)((FloatValue)other).awn();
+                Value = (int)((FloatValue)other).Value;
                 break;
             case ValueKind.Double:
-                Value = (int)((DoubleValue)other).ara();
+                Value = (int)((DoubleValue)other).Value;
                 break;
             case ValueKind.Double2:
-                Value = (int)((DoubleValue2)other).gg();
+                Value = (int)((DoubleValue2)other).Value;
                 break;
             case ValueKind.Int64:
-                Value = (int)((Int64Value)other).awp();
+                Value = (int)((Int64Value)other).Value;
                 break;
             default:
                 throw new ArgumentOutOfRangeException();

@@ -10,11 +10,11 @@ internal sealed class PointerValue : ValueBase2
         set { pointer = value; }
     }
 
-    public override ValueBase2 __na9de017abfaf70d7a7552963()
+    public override ValueBase2 Clone()
     {
         PointerValue copy = new PointerValue();
         copy.Pointer = pointer;
-        copy.fo(fo());
+        copy.Timestamp = Timestamp;
         return copy;
     }
 
@@ -35,7 +35,7 @@ internal sealed class PointerValue : ValueBase2
 
     public override ValueBase2 Combine(ValueBase2 other)
     {
-        fo(other.fo());
+        Timestamp = other.Timestamp;
         ValueKind kind = other.Kind;
         switch (kind)
         {
@@ -43,40 +43,40 @@ internal sealed class PointerValue : ValueBase2
                 Pointer = ((PointerValue)other).Pointer;
                 break;
             case ValueKind.Int16:
-                Pointer = (IntPtr)(int)((Int16Value)other).fq();
+                Pointer = (IntPtr)(int)((Int16Value)other).Value;
                 break;
             case ValueKind.Short2:
-                Pointer = (IntPtr)(int)((ShortValue2)other).nb();
+                Pointer = (IntPtr)(int)((ShortValue2)other).Value;
                 break;
             case ValueKind.Integer:
                 Pointer = (IntPtr)((IntegerValue)other).Value;
                 break;
             case ValueKind.Single:
-                Pointer = (IntPtr)(int)((SingleValue)other).aii();
+                Pointer = (IntPtr)(int)((SingleValue)other).Value;
                 break;
-            case ValueKind.Short:
+            case ValueKind.UShort:
                 Pointer = (IntPtr)(int)((ShortValue)other).Value;
                 break;
             case ValueKind.Int64:
-                Pointer = (IntPtr)(long)((Int64Value)other).awp();
+                Pointer = (IntPtr)(long)((Int64Value)other).Value;
                 break;
             case ValueKind.UInt64:
-                Pointer = (IntPtr)((UInt64Value)other).aos();
+                Pointer = (IntPtr)((UInt64Value)other).Value;
                 break;
             case ValueKind.Double2:
-                Pointer = (IntPtr)(long)((DoubleValue2)other).gg();
+                Pointer = (IntPtr)(long)((DoubleValue2)other).Value;
                 break;
             case ValueKind.Boolean:
-                Pointer = (IntPtr)((BooleanValue)other).awt();
+                Pointer = (IntPtr)Convert.ToInt32(((BooleanValue)other).Value);
                 break;
             case ValueKind.Float:
-                Pointer = (IntPtr)(long)((FloatValue)other).awn();
+                Pointer = (IntPtr)(long)((FloatValue)other).Value;
                 break;
             case ValueKind.Decimal:
-                Pointer = new IntPtr(Convert.ToInt64(((DecimalValue)other).aig()));
+                Pointer = new IntPtr(Convert.ToInt64(((DecimalValue)other).Value));
                 break;
             case ValueKind.Double:
-                Pointer = (IntPtr)(long)((DoubleValue)other).ara();
+                Pointer = (IntPtr)(long)((DoubleValue)other).Value;
                 break;
             case ValueKind.Method:
                 MethodValue method = (MethodValue)other;

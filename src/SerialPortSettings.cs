@@ -20,4 +20,10 @@ sealed class SerialPortSettings
     {
         ResourceLoader.GetInvoker().Invoke(ResourceLoader.GetStream(), "!,A'sT:_aJ", new object[] { this, name });
     }
+
+    [Body("!,A'sT:_aJ")]
+    private void InitBody(string name)
+    {
+        PortName = name;
+    }
 }

@@ -1,7 +1,10 @@
 using BFDX.IO.Ports.Protocol_v1;
 using BFDX.Windows.Forms;
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 public sealed partial class SettingsForm2 : Form {
@@ -11,6 +14,7 @@ public sealed partial class SettingsForm2 : Form {
   RemoteCaller remoteCaller;
   bool isWorking;
   bool isClosing;
+  string fileName;
   IContainer components;
   ProgressBar progressBar;
   Button cancelButton;
@@ -42,6 +46,12 @@ public sealed partial class SettingsForm2 : Form {
     b.azp(c, d, f);
   }
 
+  [Body("TL5?DT:_aJ")]
+  void OnPortDisconnectedBody(object a, EventArgs e) {
+    AppendMessage("The port was lost.");
+    worker.CancelAsync();
+  }
+
   void SettingsForm2_FormClosing(object a, FormClosingEventArgs e) {
     object[] A_2 = new object[]{
       this,
@@ -55,6 +65,17 @@ public sealed partial class SettingsForm2 : Form {
     b.azp(c, d, f);
   }
 
+  [Body("$%8G<T:_aJ")]
+  void SettingsForm2_FormClosingBody(object a, FormClosingEventArgs e) {
+    if (!isWorking)
+      return;
+    e.Cancel = true;
+    if (ConfirmCancel()) {
+      isClosing = true;
+      worker.CancelAsync();
+    }
+  }
+
   void RefreshState() {
     object[] A_0 = new object[]{
       this
@@ -64,6 +85,12 @@ public sealed partial class SettingsForm2 : Form {
     string d = "I!_KXT:_aJ";
     object[] e = A_0;
     b.azp(c, d, e);
+  }
+
+  [Body("I!_KXT:_aJ")]
+  void RefreshStateBody() {
+    isWorking = worker.IsBusy;
+    toDiskButton.Enabled = !isWorking;
   }
 
   void toDiskButton_Click(object a, EventArgs e) {
@@ -79,6 +106,16 @@ public sealed partial class SettingsForm2 : Form {
     b.azp(c, d, f);
   }
 
+  [Body(")aL$fT:_aJ")]
+  void toDiskButton_ClickBody(object a, EventArgs e) {
+    using (SaveFileDialog dialog = new SaveFileDialog()) {
+      if (dialog.ShowDialog(this) != DialogResult.OK)
+        return;
+      fileName = dialog.FileName;
+    }
+    StartWork();
+  }
+
   void cancelButton_Click(object a, EventArgs e) {
     object[] A_1 = new object[]{
       this,
@@ -92,6 +129,14 @@ public sealed partial class SettingsForm2 : Form {
     b.azp(c, d, f);
   }
 
+  [Body("dXRm]T:_aJ")]
+  void cancelButton_ClickBody(object a, EventArgs e) {
+    if (!isWorking)
+      Close();
+    else if (ConfirmCancel())
+      worker.CancelAsync();
+  }
+
   void StartWork() {
     object[] A_0 = new object[]{
       this
@@ -103,6 +148,22 @@ public sealed partial class SettingsForm2 : Form {
     b.azp(c, d, e);
   }
 
+  [Body("k'3MjT:_aJ")]
+  void StartWorkBody() {
+    serialPort = new ProSerialPort(new SerialPortSettings(SerialForm.ReadSettings()["PortName"]));
+    serialPort.Disconnected += OnPortDisconnected;
+    try {
+      serialPort.Open();
+    } catch (Exception ex) {
+      AppendMessage("The port failed: " + ex.Message);
+      return;
+    }
+    remoteCaller.Begin(serialPort, HandleStatus);
+    progressBar.Value = 0;
+    worker.RunWorkerAsync(fileName);
+    RefreshState();
+  }
+
   void StopWork() {
     object[] A_0 = new object[]{
       this
@@ -112,6 +173,11 @@ public sealed partial class SettingsForm2 : Form {
     string d = "b]f\\OT:_aJ";
     object[] e = A_0;
     b.azp(c, d, e);
+  }
+
+  [Body("b]f\\OT:_aJ")]
+  void StopWorkBody() {
+    serialPort.Close();
   }
 
   void AppendMessage(string message) {
@@ -126,32 +192,33 @@ public sealed partial class SettingsForm2 : Form {
     b.azp(c, d, e);
   }
 
+  [Body("<L'/JT:_aJ")]
+  void AppendMessageBody(string message) {
+    if (contentBox.InvokeRequired)
+      contentBox.Invoke(new Action<string>(AppendMessage), message);
+    else
+      contentBox.AppendText(message + Environment.NewLine);
+  }
+
   WorkResult RunWork(bool toDisk, BackgroundWorker worker, DoWorkEventArgs e) {
-    object[] A_3 = new object[]{
-      this,
-      toDisk,
-      worker,
-      e
-    };
-    return (WorkResult)ResourceLoader.atr().brs(ResourceLoader.ats(), "", A_3);
+    try {
+      ReadData(worker, e);
+      if (toDisk && !worker.CancellationPending)
+        WriteData(worker, e);
+      return new WorkResult(worker.CancellationPending, null);
+    } catch (Exception ex) {
+      return new WorkResult(false, ex.Message);
+    }
   }
 
   bool ReadStep(BackgroundWorker worker, DoWorkEventArgs e) {
-    object[] A_2 = new object[]{
-      this,
-      worker,
-      e
-    };
-    return (bool)ResourceLoader.atr().brs(ResourceLoader.ats(), "", A_2);
+    return remoteCaller.ReadPacket(Math.Min(GetMaxPacketSize(), targetWorkingSetLength - remoteCaller.Length), targetWorkingSetLength);
   }
 
   bool WriteStep(BackgroundWorker worker, DoWorkEventArgs e) {
-    object[] A_2 = new object[]{
-      this,
-      worker,
-      e
-    };
-    return (bool)ResourceLoader.atr().brs(ResourceLoader.ats(), "", A_2);
+    File.WriteAllBytes((string)e.Argument, remoteCaller.WorkingSet);
+    AppendMessage("Written to " + e.Argument);
+    return !worker.CancellationPending;
   }
 
   void ReadData(BackgroundWorker worker, DoWorkEventArgs e) {
@@ -167,6 +234,12 @@ public sealed partial class SettingsForm2 : Form {
     b.azp(c, d, f);
   }
 
+  [Body(">_ScAT:_aJ")]
+  void ReadDataBody(BackgroundWorker worker, DoWorkEventArgs e) {
+    while (remoteCaller.Length < targetWorkingSetLength && ReadStep(worker, e)) {
+    }
+  }
+
   void WriteData(BackgroundWorker worker, DoWorkEventArgs e) {
     object[] A_2 = new object[]{
       this,
@@ -180,20 +253,21 @@ public sealed partial class SettingsForm2 : Form {
     b.azp(c, d, f);
   }
 
+  [Body("I\"S#_T:_aJ")]
+  void WriteDataBody(BackgroundWorker worker, DoWorkEventArgs e) {
+    if (WriteStep(worker, e) && !VerifyStep(worker, e))
+      throw new InvalidDataException("The file differs from what was read.");
+  }
+
   bool VerifyStep(BackgroundWorker worker, DoWorkEventArgs e) {
-    object[] A_2 = new object[]{
-      this,
-      worker,
-      e
-    };
-    return (bool)ResourceLoader.atr().brs(ResourceLoader.ats(), "", A_2);
+    bool same = File.ReadAllBytes((string)e.Argument).SequenceEqual(remoteCaller.WorkingSet);
+    if (same)
+      AppendMessage("The file is verified.");
+    return same;
   }
 
   bool ConfirmCancel() {
-    object[] A_0 = new object[]{
-      this
-    };
-    return (bool)ResourceLoader.atr().brs(ResourceLoader.ats(), "", A_0);
+    return MessageBox.Show(this, "Stop reading?", Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
   }
 
   void worker_DoWork(object a, DoWorkEventArgs e) {
@@ -209,6 +283,11 @@ public sealed partial class SettingsForm2 : Form {
     b.azp(c, d, f);
   }
 
+  [Body("3PD#VT:_aJ")]
+  void worker_DoWorkBody(object a, DoWorkEventArgs e) {
+    e.Result = RunWork(e.Argument != null, (BackgroundWorker)a, e);
+  }
+
   void worker_RunWorkerCompleted(object a, RunWorkerCompletedEventArgs e) {
     object[] A_1 = new object[]{
       this,
@@ -220,6 +299,15 @@ public sealed partial class SettingsForm2 : Form {
     string d = "B\"FS+T:_aJ";
     object[] f = A_1;
     b.azp(c, d, f);
+  }
+
+  [Body("B\"FS+T:_aJ")]
+  void worker_RunWorkerCompletedBody(object a, RunWorkerCompletedEventArgs e) {
+    StopWork();
+    AppendMessage(e.Result.ToString());
+    RefreshState();
+    if (isClosing)
+      Close();
   }
 
   void worker_ProgressChanged(object a, ProgressChangedEventArgs e) {
@@ -235,13 +323,15 @@ public sealed partial class SettingsForm2 : Form {
     b.azp(c, d, f);
   }
 
+  [Body("\"Lt%qT:_aJ")]
+  void worker_ProgressChangedBody(object a, ProgressChangedEventArgs e) {
+    progressBar.Value = e.ProgressPercentage;
+  }
+
   bool HandleStatus(object A_0, SettingsForm2.StatusChangedArgs A_1) {
-    object[] A_2 = new object[]{
-      this,
-      A_0,
-      A_1
-    };
-    return (bool)ResourceLoader.atr().brs(ResourceLoader.ats(), "", A_2);
+    AppendMessage(A_1.Message);
+    worker.ReportProgress(A_1.Progress.Percent);
+    return !worker.CancellationPending;
   }
 
   protected override void Dispose(bool disposing) {
@@ -256,6 +346,13 @@ public sealed partial class SettingsForm2 : Form {
     b.azp(c, d, e);
   }
 
+  [Body("&4`@bT:_aJ")]
+  void DisposeBody(bool disposing) {
+    if (disposing && components != null)
+      components.Dispose();
+    base.Dispose(disposing);
+  }
+
   void InitializeComponent() {
     object[] A_0 = new object[]{
       this
@@ -267,6 +364,34 @@ public sealed partial class SettingsForm2 : Form {
     b.azp(c, d, e);
   }
 
+  [Body("]UtdfT:_aJ")]
+  void InitializeComponentBody() {
+    components = new Container();
+    tableLayoutPanel = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2 };
+    mainLabel = new Label { AutoSize = true };
+    progressBar = new ProgressBar { Dock = DockStyle.Fill };
+    contentBox = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical };
+    toDiskButton = new Button { Text = "To disk..." };
+    cancelButton = new Button { Text = "Cancel" };
+    worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+    foreach (Control control in new Control[] { mainLabel, progressBar, contentBox }) {
+      tableLayoutPanel.Controls.Add(control, 0, tableLayoutPanel.Controls.Count);
+      tableLayoutPanel.SetColumnSpan(control, 2);
+    }
+    tableLayoutPanel.Controls.Add(toDiskButton, 0, 3);
+    tableLayoutPanel.Controls.Add(cancelButton, 1, 3);
+    foreach (SizeType size in new[] { SizeType.AutoSize, SizeType.AutoSize, SizeType.Percent, SizeType.AutoSize })
+      tableLayoutPanel.RowStyles.Add(new RowStyle(size, 100));
+    Controls.Add(tableLayoutPanel);
+    ClientSize = new System.Drawing.Size(420, 320);
+    worker.DoWork += worker_DoWork;
+    worker.ProgressChanged += worker_ProgressChanged;
+    worker.RunWorkerCompleted += worker_RunWorkerCompleted;
+    toDiskButton.Click += toDiskButton_Click;
+    cancelButton.Click += cancelButton_Click;
+    FormClosing += SettingsForm2_FormClosing;
+  }
+
   static void CreateRemoteCaller(ref RemoteCaller A_0) {
     object[] A_1 = new object[]{
       A_0
@@ -274,7 +399,7 @@ public sealed partial class SettingsForm2 : Form {
     MethodInvoker b = ResourceLoader.atr();
     System.IO.Stream c = ResourceLoader.ats();
     try {
-      b.azp(c, "", A_1);
+      A_1[0] = new RemoteCaller();
     } finally {
       A_0 = (RemoteCaller)A_1[0];
     }
@@ -292,11 +417,30 @@ public sealed partial class SettingsForm2 : Form {
     b.azp(c, d, e);
   }
 
+  [Body("]18KcT:_aJ")]
+  void InitializeFormBody(bool bmp) {
+    InitializeComponent();
+    remoteCaller.Area = bmp ? FrameType.ReadPicture : FrameType.ReadData;
+    mainLabel.Text = Text = bmp ? "Read the picture area" : "Read the data area";
+    Dictionary<string, string> settings = SerialForm.ReadSettings();
+    maxPacketSize = int.Parse(settings["PacketSize"]);
+    targetWorkingSetLength = int.Parse(settings["DataLength"]);
+    RefreshState();
+  }
+
   sealed class StatusChangedArgs : EventArgs {
     string message;
     et handler;
     public StatusChangedArgs(string msg, et inc) {
       Initialize(msg, inc);
+    }
+
+    public string Message {
+      get { return message; }
+    }
+
+    public et Progress {
+      get { return handler; }
     }
 
     void Initialize(string msg, et inc) {
@@ -310,6 +454,12 @@ public sealed partial class SettingsForm2 : Form {
       string d = "ca048T:_aJ";
       object[] e = A_2;
       b.azp(c, d, e);
+    }
+
+    [Body("ca048T:_aJ")]
+    void InitializeBody(string msg, et inc) {
+      message = msg;
+      handler = inc;
     }
   }
 

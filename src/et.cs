@@ -1,0 +1,19 @@
+/// <summary>
+/// The progress that a status carries: how much of the whole is done.
+/// </summary>
+internal sealed class et
+{
+    private readonly int done;
+    private readonly int total;
+
+    public et(int done, int total)
+    {
+        this.done = done;
+        this.total = total;
+    }
+
+    public int Percent
+    {
+        get { return total > 0 ? (int)(100L * done / total) : 100; }
+    }
+}
