@@ -32,10 +32,7 @@ public sealed class ItemEntry
     /// </summary>
     public static bool Contains(List<ItemEntry> list, int id)
     {
-        return (bool)(ResourceLoader.GetInvoker().InvokeResult(
-            ResourceLoader.GetStream(),
-            "",
-            new object[] { list, id }));
+        return Find(list, id) != null;
     }
 
     /// <summary>
@@ -43,10 +40,7 @@ public sealed class ItemEntry
     /// </summary>
     public static ItemEntry Find(List<ItemEntry> list, int id)
     {
-        return (ItemEntry)(ResourceLoader.GetInvoker().InvokeResult(
-            ResourceLoader.GetStream(),
-            "",
-            new object[] { list, id }));
+        return list.Find(entry => entry.ID == id);
     }
 
     #endregion
@@ -63,6 +57,16 @@ public sealed class ItemEntry
             ResourceLoader.GetStream(),
             "TMqAQT:_aJ",
             new object[] { this, id, name });
+    }
+
+    /// <summary>
+    /// パラメータの初期化 (本体)
+    /// </summary>
+    [Body("TMqAQT:_aJ")]
+    private void InitBody(int id, string name)
+    {
+        ID = id;
+        Name = name;
     }
 
     #endregion

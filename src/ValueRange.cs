@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 internal sealed class ValueRange : IEquatable<ValueRange>
@@ -19,6 +20,12 @@ internal sealed class ValueRange : IEquatable<ValueRange>
         MethodInvoker invoker = ResourceLoader.atr();
         Stream stream = ResourceLoader.ats();
         invoker.azp(stream, "@[rp[T:_aJ", null);
+    }
+
+    [Body("@[rp[T:_aJ")]
+    private static void InitializeRanges()
+    {
+        ranges = new List<ValueRange> { RangeV, RangeM, RangeU, RangeUH };
     }
 
     public string Mark
@@ -67,38 +74,33 @@ internal sealed class ValueRange : IEquatable<ValueRange>
 
     public override string ToString()
     {
-        object[] args = new object[] { this };
-        return (string)ResourceLoader.atr().brs(ResourceLoader.ats(), "", args);
+        return Description;
     }
 
     public string Serialize()
     {
-        object[] args = new object[] { this };
-        return (string)ResourceLoader.atr().brs(ResourceLoader.ats(), "", args);
+        return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", mark, minimum, maximum);
     }
 
     public bool IsValid(decimal value)
     {
-        object[] args = new object[] { this, value };
-        return (bool)ResourceLoader.atr().brs(ResourceLoader.ats(), "", args);
+        return minimum <= value && value <= maximum;
     }
 
     public decimal Normalize(decimal value)
     {
-        object[] args = new object[] { this, value };
-        return (decimal)ResourceLoader.atr().brs(ResourceLoader.ats(), "", args);
+        return Math.Min(Math.Max(value, minimum), maximum);
     }
 
     public static ValueRange Create(int minimum, int maximum)
     {
-        object[] args = new object[] { minimum, maximum };
-        return (ValueRange)ResourceLoader.atr().brs(ResourceLoader.ats(), "", args);
+        ValueRange known = ranges.Find(range => range.minimum == minimum && range.maximum == maximum);
+        return known ?? new ValueRange(string.Empty, minimum, maximum);
     }
 
     public bool Equals(ValueRange other)
     {
-        object[] args = new object[] { this, other };
-        return (bool)ResourceLoader.atr().brs(ResourceLoader.ats(), "", args);
+        return other != null && mark == other.mark && minimum == other.minimum && maximum == other.maximum;
     }
 
     private void Initialize(int maximum, int minimum, string mark)
@@ -107,5 +109,13 @@ internal sealed class ValueRange : IEquatable<ValueRange>
         MethodInvoker invoker = ResourceLoader.atr();
         Stream stream = ResourceLoader.ats();
         invoker.azp(stream, "bFG&oT:_aJ", args);
+    }
+
+    [Body("bFG&oT:_aJ")]
+    private void InitializeBody(int maximum, int minimum, string mark)
+    {
+        this.mark = mark;
+        this.minimum = minimum;
+        this.maximum = maximum;
     }
 }

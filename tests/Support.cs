@@ -60,6 +60,17 @@ public abstract class FormTest : IDisposable
         return form;
     }
 
+    /// <summary>Lets the forms run until done says so, for at most 20 seconds.</summary>
+    protected static void RunUntil(Func<bool> done)
+    {
+        for (DateTime end = DateTime.Now.AddSeconds(20); !done() && DateTime.Now < end; )
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(5);
+        }
+        Assert.True(done());
+    }
+
     /// <summary>Runs action, answering each message box it shows; returns their texts.</summary>
     protected static List<string> Answering(DialogResult answer, Action action)
     {
