@@ -210,7 +210,7 @@ public sealed class SettingsForm : Form
                 ((ComboBox)control).DropDownStyle = ComboBoxStyle.DropDownList;
         }
         Controls.Add(TableLayoutPanel1);
-        ClientSize = new System.Drawing.Size(340, 190);
+        ClientSize = new System.Drawing.Size(400, 190);
         Shown += SettingsForm_Shown;
         FormClosing += SettingsForm_FormClosing;
     }
