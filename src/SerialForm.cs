@@ -41,9 +41,9 @@ public sealed class SerialForm : Form
     private void LoadSettings()
     {
         object[] args = new object[] { this };
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
-        invoker.azp(stream, "&7D!\"T:_aJ", args);
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
+        invoker.Invoke(stream, "&7D!\"T:_aJ", args);
     }
 
     [Body("&7D!\"T:_aJ")]
@@ -70,9 +70,9 @@ public sealed class SerialForm : Form
     private void SerialForm_Load(object sender, EventArgs e)
     {
         object[] args = new object[] { this, sender, e };
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
-        invoker.azp(stream, "DiU9YT:_aJ", args);
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
+        invoker.Invoke(stream, "DiU9YT:_aJ", args);
     }
 
     [Body("DiU9YT:_aJ")]
@@ -84,9 +84,9 @@ public sealed class SerialForm : Form
     private void SerialForm_Shown(object sender, EventArgs e)
     {
         object[] args = new object[] { this, sender, e };
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
-        invoker.azp(stream, "2N=/tT:_aJ", args);
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
+        invoker.Invoke(stream, "2N=/tT:_aJ", args);
     }
 
     [Body("2N=/tT:_aJ")]
@@ -99,11 +99,11 @@ public sealed class SerialForm : Form
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
     {
         object[] args = new object[] { this, msg, keyData };
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
         try
         {
-            return (bool)invoker.brs(stream, "`/:\"UT:_aJ", args);
+            return (bool)invoker.InvokeResult(stream, "`/:\"UT:_aJ", args);
         }
         finally
         {
@@ -130,9 +130,9 @@ public sealed class SerialForm : Form
     private void Button1_Click(object sender, EventArgs e)
     {
         object[] args = new object[] { this, sender, e };
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
-        invoker.azp(stream, "6&h>*T:_aJ", args);
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
+        invoker.Invoke(stream, "6&h>*T:_aJ", args);
     }
 
     [Body("6&h>*T:_aJ")]
@@ -157,9 +157,9 @@ public sealed class SerialForm : Form
     private void Button2_Click(object sender, EventArgs e)
     {
         object[] args = new object[] { this, sender, e };
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
-        invoker.azp(stream, "m#7C*T:_aJ", args);
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
+        invoker.Invoke(stream, "m#7C*T:_aJ", args);
     }
 
     [Body("m#7C*T:_aJ")]
@@ -172,9 +172,9 @@ public sealed class SerialForm : Form
     private void TextBox_TextChanged(object sender, EventArgs e)
     {
         object[] args = new object[] { this, sender, e };
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
-        invoker.azp(stream, "[u6]IT:_aJ", args);
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
+        invoker.Invoke(stream, "[u6]IT:_aJ", args);
     }
 
     [Body("[u6]IT:_aJ")]
@@ -194,9 +194,9 @@ public sealed class SerialForm : Form
     protected override void Dispose(bool disposing)
     {
         object[] args = new object[] { this, disposing };
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
-        invoker.azp(stream, "_4@3jT:_aJ", args);
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
+        invoker.Invoke(stream, "_4@3jT:_aJ", args);
     }
 
     [Body("_4@3jT:_aJ")]
@@ -210,9 +210,9 @@ public sealed class SerialForm : Form
     private void SaveSettings()
     {
         object[] args = new object[] { this };
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
-        invoker.azp(stream, "':tYbT:_aJ", args);
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
+        invoker.Invoke(stream, "':tYbT:_aJ", args);
     }
 
     [Body("':tYbT:_aJ")]
@@ -225,9 +225,9 @@ public sealed class SerialForm : Form
     private void InitializeComponent()
     {
         object[] args = new object[] { this };
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
-        invoker.azp(stream, "LL?UDT:_aJ", args);
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
+        invoker.Invoke(stream, "LL?UDT:_aJ", args);
     }
 
     [Body("LL?UDT:_aJ")]

@@ -45,9 +45,9 @@ public sealed class SettingsForm : Form
     private void SettingsForm_Shown(object sender, EventArgs e)
     {
         object[] args = new object[] { this, sender, e };
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
-        invoker.azp(stream, "hi42!T:_aJ", args);
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
+        invoker.Invoke(stream, "hi42!T:_aJ", args);
     }
 
     [Body("hi42!T:_aJ")]
@@ -61,9 +61,9 @@ public sealed class SettingsForm : Form
     private void SettingsForm_FormClosing(object sender, FormClosingEventArgs e)
     {
         object[] args = new object[] { this, sender, e };
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
-        invoker.azp(stream, ";N76>T:_aJ", args);
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
+        invoker.Invoke(stream, ";N76>T:_aJ", args);
     }
 
     [Body(";N76>T:_aJ")]
@@ -86,9 +86,9 @@ public sealed class SettingsForm : Form
     private void UpdateBinding()
     {
         object[] args = new object[] { this };
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
-        invoker.azp(stream, "?Z;U/T:_aJ", args);
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
+        invoker.Invoke(stream, "?Z;U/T:_aJ", args);
     }
 
     [Body("?Z;U/T:_aJ")]
@@ -107,9 +107,9 @@ public sealed class SettingsForm : Form
     private void UpdateLanguage()
     {
         object[] args = new object[] { this };
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
-        invoker.azp(stream, "7q\\EcT:_aJ", args);
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
+        invoker.Invoke(stream, "7q\\EcT:_aJ", args);
     }
 
     [Body("7q\\EcT:_aJ")]
@@ -127,9 +127,9 @@ public sealed class SettingsForm : Form
     protected override void Dispose(bool disposing)
     {
         object[] args = new object[] { this, disposing };
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
-        invoker.azp(stream, "#`>1FT:_aJ", args);
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
+        invoker.Invoke(stream, "#`>1FT:_aJ", args);
     }
 
     [Body("#`>1FT:_aJ")]
@@ -143,9 +143,9 @@ public sealed class SettingsForm : Form
     private void InitializeControls()
     {
         object[] args = new object[] { this };
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
-        invoker.azp(stream, "P[U/UT:_aJ", args);
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
+        invoker.Invoke(stream, "P[U/UT:_aJ", args);
     }
 
     [Body("P[U/UT:_aJ")]
@@ -174,9 +174,9 @@ public sealed class SettingsForm : Form
     private void InitializeComponent()
     {
         object[] args = new object[] { this };
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
-        invoker.azp(stream, "pMujtT:_aJ", args);
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
+        invoker.Invoke(stream, "pMujtT:_aJ", args);
     }
 
     [Body("pMujtT:_aJ")]

@@ -39,11 +39,11 @@ public sealed partial class SettingsForm2 : Form {
       a,
       e
     };
-    MethodInvoker b = ResourceLoader.atr();
-    System.IO.Stream c = ResourceLoader.ats();
+    MethodInvoker b = ResourceLoader.GetInvoker();
+    System.IO.Stream c = ResourceLoader.GetStream();
     string d = "TL5?DT:_aJ";
     object[] f = A_1;
-    b.azp(c, d, f);
+    b.Invoke(c, d, f);
   }
 
   [Body("TL5?DT:_aJ")]
@@ -58,11 +58,11 @@ public sealed partial class SettingsForm2 : Form {
       a,
       e
     };
-    MethodInvoker b = ResourceLoader.atr();
-    System.IO.Stream c = ResourceLoader.ats();
+    MethodInvoker b = ResourceLoader.GetInvoker();
+    System.IO.Stream c = ResourceLoader.GetStream();
     string d = "$%8G<T:_aJ";
     object[] f = A_2;
-    b.azp(c, d, f);
+    b.Invoke(c, d, f);
   }
 
   [Body("$%8G<T:_aJ")]
@@ -80,11 +80,11 @@ public sealed partial class SettingsForm2 : Form {
     object[] A_0 = new object[]{
       this
     };
-    MethodInvoker b = ResourceLoader.atr();
-    System.IO.Stream c = ResourceLoader.ats();
+    MethodInvoker b = ResourceLoader.GetInvoker();
+    System.IO.Stream c = ResourceLoader.GetStream();
     string d = "I!_KXT:_aJ";
     object[] e = A_0;
-    b.azp(c, d, e);
+    b.Invoke(c, d, e);
   }
 
   [Body("I!_KXT:_aJ")]
@@ -99,11 +99,11 @@ public sealed partial class SettingsForm2 : Form {
       a,
       e
     };
-    MethodInvoker b = ResourceLoader.atr();
-    System.IO.Stream c = ResourceLoader.ats();
+    MethodInvoker b = ResourceLoader.GetInvoker();
+    System.IO.Stream c = ResourceLoader.GetStream();
     string d = ")aL$fT:_aJ";
     object[] f = A_1;
-    b.azp(c, d, f);
+    b.Invoke(c, d, f);
   }
 
   [Body(")aL$fT:_aJ")]
@@ -122,11 +122,11 @@ public sealed partial class SettingsForm2 : Form {
       a,
       e
     };
-    MethodInvoker b = ResourceLoader.atr();
-    System.IO.Stream c = ResourceLoader.ats();
+    MethodInvoker b = ResourceLoader.GetInvoker();
+    System.IO.Stream c = ResourceLoader.GetStream();
     string d = "dXRm]T:_aJ";
     object[] f = A_1;
-    b.azp(c, d, f);
+    b.Invoke(c, d, f);
   }
 
   [Body("dXRm]T:_aJ")]
@@ -141,11 +141,11 @@ public sealed partial class SettingsForm2 : Form {
     object[] A_0 = new object[]{
       this
     };
-    MethodInvoker b = ResourceLoader.atr();
-    System.IO.Stream c = ResourceLoader.ats();
+    MethodInvoker b = ResourceLoader.GetInvoker();
+    System.IO.Stream c = ResourceLoader.GetStream();
     string d = "k'3MjT:_aJ";
     object[] e = A_0;
-    b.azp(c, d, e);
+    b.Invoke(c, d, e);
   }
 
   [Body("k'3MjT:_aJ")]
@@ -168,11 +168,11 @@ public sealed partial class SettingsForm2 : Form {
     object[] A_0 = new object[]{
       this
     };
-    MethodInvoker b = ResourceLoader.atr();
-    System.IO.Stream c = ResourceLoader.ats();
+    MethodInvoker b = ResourceLoader.GetInvoker();
+    System.IO.Stream c = ResourceLoader.GetStream();
     string d = "b]f\\OT:_aJ";
     object[] e = A_0;
-    b.azp(c, d, e);
+    b.Invoke(c, d, e);
   }
 
   [Body("b]f\\OT:_aJ")]
@@ -185,11 +185,11 @@ public sealed partial class SettingsForm2 : Form {
       this,
       message
     };
-    MethodInvoker b = ResourceLoader.atr();
-    System.IO.Stream c = ResourceLoader.ats();
+    MethodInvoker b = ResourceLoader.GetInvoker();
+    System.IO.Stream c = ResourceLoader.GetStream();
     string d = "<L'/JT:_aJ";
     object[] e = A_1;
-    b.azp(c, d, e);
+    b.Invoke(c, d, e);
   }
 
   [Body("<L'/JT:_aJ")]
@@ -227,11 +227,11 @@ public sealed partial class SettingsForm2 : Form {
       worker,
       e
     };
-    MethodInvoker b = ResourceLoader.atr();
-    System.IO.Stream c = ResourceLoader.ats();
+    MethodInvoker b = ResourceLoader.GetInvoker();
+    System.IO.Stream c = ResourceLoader.GetStream();
     string d = ">_ScAT:_aJ";
     object[] f = A_2;
-    b.azp(c, d, f);
+    b.Invoke(c, d, f);
   }
 
   [Body(">_ScAT:_aJ")]
@@ -246,11 +246,11 @@ public sealed partial class SettingsForm2 : Form {
       worker,
       e
     };
-    MethodInvoker b = ResourceLoader.atr();
-    System.IO.Stream c = ResourceLoader.ats();
+    MethodInvoker b = ResourceLoader.GetInvoker();
+    System.IO.Stream c = ResourceLoader.GetStream();
     string d = "I\"S#_T:_aJ";
     object[] f = A_2;
-    b.azp(c, d, f);
+    b.Invoke(c, d, f);
   }
 
   [Body("I\"S#_T:_aJ")]
@@ -276,11 +276,11 @@ public sealed partial class SettingsForm2 : Form {
       a,
       e
     };
-    MethodInvoker b = ResourceLoader.atr();
-    System.IO.Stream c = ResourceLoader.ats();
+    MethodInvoker b = ResourceLoader.GetInvoker();
+    System.IO.Stream c = ResourceLoader.GetStream();
     string d = "3PD#VT:_aJ";
     object[] f = A_1;
-    b.azp(c, d, f);
+    b.Invoke(c, d, f);
   }
 
   [Body("3PD#VT:_aJ")]
@@ -294,11 +294,11 @@ public sealed partial class SettingsForm2 : Form {
       a,
       e
     };
-    MethodInvoker b = ResourceLoader.atr();
-    System.IO.Stream c = ResourceLoader.ats();
+    MethodInvoker b = ResourceLoader.GetInvoker();
+    System.IO.Stream c = ResourceLoader.GetStream();
     string d = "B\"FS+T:_aJ";
     object[] f = A_1;
-    b.azp(c, d, f);
+    b.Invoke(c, d, f);
   }
 
   [Body("B\"FS+T:_aJ")]
@@ -316,11 +316,11 @@ public sealed partial class SettingsForm2 : Form {
       a,
       e
     };
-    MethodInvoker b = ResourceLoader.atr();
-    System.IO.Stream c = ResourceLoader.ats();
+    MethodInvoker b = ResourceLoader.GetInvoker();
+    System.IO.Stream c = ResourceLoader.GetStream();
     string d = "\"Lt%qT:_aJ";
     object[] f = A_1;
-    b.azp(c, d, f);
+    b.Invoke(c, d, f);
   }
 
   [Body("\"Lt%qT:_aJ")]
@@ -339,11 +339,11 @@ public sealed partial class SettingsForm2 : Form {
       this,
       disposing
     };
-    MethodInvoker b = ResourceLoader.atr();
-    System.IO.Stream c = ResourceLoader.ats();
+    MethodInvoker b = ResourceLoader.GetInvoker();
+    System.IO.Stream c = ResourceLoader.GetStream();
     string d = "&4`@bT:_aJ";
     object[] e = A_0;
-    b.azp(c, d, e);
+    b.Invoke(c, d, e);
   }
 
   [Body("&4`@bT:_aJ")]
@@ -357,11 +357,11 @@ public sealed partial class SettingsForm2 : Form {
     object[] A_0 = new object[]{
       this
     };
-    MethodInvoker b = ResourceLoader.atr();
-    System.IO.Stream c = ResourceLoader.ats();
+    MethodInvoker b = ResourceLoader.GetInvoker();
+    System.IO.Stream c = ResourceLoader.GetStream();
     string d = "]UtdfT:_aJ";
     object[] e = A_0;
-    b.azp(c, d, e);
+    b.Invoke(c, d, e);
   }
 
   [Body("]UtdfT:_aJ")]
@@ -396,8 +396,8 @@ public sealed partial class SettingsForm2 : Form {
     object[] A_1 = new object[]{
       A_0
     };
-    MethodInvoker b = ResourceLoader.atr();
-    System.IO.Stream c = ResourceLoader.ats();
+    MethodInvoker b = ResourceLoader.GetInvoker();
+    System.IO.Stream c = ResourceLoader.GetStream();
     try {
       A_1[0] = new RemoteCaller();
     } finally {
@@ -410,11 +410,11 @@ public sealed partial class SettingsForm2 : Form {
       this,
       bmp
     };
-    MethodInvoker b = ResourceLoader.atr();
-    System.IO.Stream c = ResourceLoader.ats();
+    MethodInvoker b = ResourceLoader.GetInvoker();
+    System.IO.Stream c = ResourceLoader.GetStream();
     string d = "]18KcT:_aJ";
     object[] e = A_1;
-    b.azp(c, d, e);
+    b.Invoke(c, d, e);
   }
 
   [Body("]18KcT:_aJ")]
@@ -449,11 +449,11 @@ public sealed partial class SettingsForm2 : Form {
         msg,
         inc
       };
-      MethodInvoker b = ResourceLoader.atr();
-      System.IO.Stream c = ResourceLoader.ats();
+      MethodInvoker b = ResourceLoader.GetInvoker();
+      System.IO.Stream c = ResourceLoader.GetStream();
       string d = "ca048T:_aJ";
       object[] e = A_2;
-      b.azp(c, d, e);
+      b.Invoke(c, d, e);
     }
 
     [Body("ca048T:_aJ")]

@@ -17,9 +17,9 @@ internal sealed class ValueRange : IEquatable<ValueRange>
 
     static ValueRange()
     {
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
-        invoker.azp(stream, "@[rp[T:_aJ", null);
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
+        invoker.Invoke(stream, "@[rp[T:_aJ", null);
     }
 
     [Body("@[rp[T:_aJ")]
@@ -106,9 +106,9 @@ internal sealed class ValueRange : IEquatable<ValueRange>
     private void Initialize(int maximum, int minimum, string mark)
     {
         object[] args = new object[] { this, maximum, minimum, mark };
-        MethodInvoker invoker = ResourceLoader.atr();
-        Stream stream = ResourceLoader.ats();
-        invoker.azp(stream, "bFG&oT:_aJ", args);
+        MethodInvoker invoker = ResourceLoader.GetInvoker();
+        Stream stream = ResourceLoader.GetStream();
+        invoker.Invoke(stream, "bFG&oT:_aJ", args);
     }
 
     [Body("bFG&oT:_aJ")]

@@ -1,5 +1,5 @@
 // Stand-in for the hidden-body mechanism (see DESIGN.md): the hidden resource is not here, so
-// GetStream/ats give an empty stream, and the invoker runs the project's own body marked [Body(id)].
+// GetStream gives an empty stream, and the invoker runs the project's own body marked [Body(id)].
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,9 +11,7 @@ static class ResourceLoader
     static readonly MethodInvoker invoker = new MethodInvoker();
 
     public static MethodInvoker GetInvoker() { return invoker; }
-    public static MethodInvoker atr() { return invoker; }
     public static Stream GetStream() { return Stream.Null; }
-    public static Stream ats() { return Stream.Null; }
 }
 
 /// <summary>Binds a body to the id that its wrapper passes to the invoker.</summary>
@@ -38,8 +36,6 @@ sealed class MethodInvoker
     }
 
     public void Invoke(Stream stream, string id, object[] args) { InvokeResult(stream, id, args); }
-    public void azp(Stream stream, string id, object[] args) { InvokeResult(stream, id, args); }
-    public object brs(Stream stream, string id, object[] args) { return InvokeResult(stream, id, args); }
 
     /// <summary>Runs the body of id: an instance body on args[0] with args[1..], a static one with args as they are.</summary>
     public object InvokeResult(Stream stream, string id, object[] args)
