@@ -33,40 +33,36 @@ public sealed partial class SettingsForm2 : Form {
     return maxPacketSize;
   }
 
-  void OnPortDisconnected(object a, EventArgs e) {
-    object[] A_1 = new object[]{
+  void OnPortDisconnected(object sender, EventArgs e) {
+    object[] args = new object[]{
       this,
-      a,
+      sender,
       e
     };
-    MethodInvoker b = ResourceLoader.GetInvoker();
-    System.IO.Stream c = ResourceLoader.GetStream();
-    string d = "TL5?DT:_aJ";
-    object[] f = A_1;
-    b.Invoke(c, d, f);
+    MethodInvoker invoker = ResourceLoader.GetInvoker();
+    Stream stream = ResourceLoader.GetStream();
+    invoker.Invoke(stream, "TL5?DT:_aJ", args);
   }
 
   [Body("TL5?DT:_aJ")]
-  void OnPortDisconnectedBody(object a, EventArgs e) {
+  void OnPortDisconnectedBody(object sender, EventArgs e) {
     AppendMessage("The port was lost.");
     worker.CancelAsync();
   }
 
-  void SettingsForm2_FormClosing(object a, FormClosingEventArgs e) {
-    object[] A_2 = new object[]{
+  void SettingsForm2_FormClosing(object sender, FormClosingEventArgs e) {
+    object[] args = new object[]{
       this,
-      a,
+      sender,
       e
     };
-    MethodInvoker b = ResourceLoader.GetInvoker();
-    System.IO.Stream c = ResourceLoader.GetStream();
-    string d = "$%8G<T:_aJ";
-    object[] f = A_2;
-    b.Invoke(c, d, f);
+    MethodInvoker invoker = ResourceLoader.GetInvoker();
+    Stream stream = ResourceLoader.GetStream();
+    invoker.Invoke(stream, "$%8G<T:_aJ", args);
   }
 
   [Body("$%8G<T:_aJ")]
-  void SettingsForm2_FormClosingBody(object a, FormClosingEventArgs e) {
+  void SettingsForm2_FormClosingBody(object sender, FormClosingEventArgs e) {
     if (!isWorking)
       return;
     e.Cancel = true;
@@ -77,14 +73,12 @@ public sealed partial class SettingsForm2 : Form {
   }
 
   void RefreshState() {
-    object[] A_0 = new object[]{
+    object[] args = new object[]{
       this
     };
-    MethodInvoker b = ResourceLoader.GetInvoker();
-    System.IO.Stream c = ResourceLoader.GetStream();
-    string d = "I!_KXT:_aJ";
-    object[] e = A_0;
-    b.Invoke(c, d, e);
+    MethodInvoker invoker = ResourceLoader.GetInvoker();
+    Stream stream = ResourceLoader.GetStream();
+    invoker.Invoke(stream, "I!_KXT:_aJ", args);
   }
 
   [Body("I!_KXT:_aJ")]
@@ -93,21 +87,19 @@ public sealed partial class SettingsForm2 : Form {
     toDiskButton.Enabled = !isWorking;
   }
 
-  void toDiskButton_Click(object a, EventArgs e) {
-    object[] A_1 = new object[]{
+  void toDiskButton_Click(object sender, EventArgs e) {
+    object[] args = new object[]{
       this,
-      a,
+      sender,
       e
     };
-    MethodInvoker b = ResourceLoader.GetInvoker();
-    System.IO.Stream c = ResourceLoader.GetStream();
-    string d = ")aL$fT:_aJ";
-    object[] f = A_1;
-    b.Invoke(c, d, f);
+    MethodInvoker invoker = ResourceLoader.GetInvoker();
+    Stream stream = ResourceLoader.GetStream();
+    invoker.Invoke(stream, ")aL$fT:_aJ", args);
   }
 
   [Body(")aL$fT:_aJ")]
-  void toDiskButton_ClickBody(object a, EventArgs e) {
+  void toDiskButton_ClickBody(object sender, EventArgs e) {
     using (SaveFileDialog dialog = new SaveFileDialog()) {
       if (dialog.ShowDialog(this) != DialogResult.OK)
         return;
@@ -116,21 +108,19 @@ public sealed partial class SettingsForm2 : Form {
     StartWork();
   }
 
-  void cancelButton_Click(object a, EventArgs e) {
-    object[] A_1 = new object[]{
+  void cancelButton_Click(object sender, EventArgs e) {
+    object[] args = new object[]{
       this,
-      a,
+      sender,
       e
     };
-    MethodInvoker b = ResourceLoader.GetInvoker();
-    System.IO.Stream c = ResourceLoader.GetStream();
-    string d = "dXRm]T:_aJ";
-    object[] f = A_1;
-    b.Invoke(c, d, f);
+    MethodInvoker invoker = ResourceLoader.GetInvoker();
+    Stream stream = ResourceLoader.GetStream();
+    invoker.Invoke(stream, "dXRm]T:_aJ", args);
   }
 
   [Body("dXRm]T:_aJ")]
-  void cancelButton_ClickBody(object a, EventArgs e) {
+  void cancelButton_ClickBody(object sender, EventArgs e) {
     if (!isWorking)
       Close();
     else if (ConfirmCancel())
@@ -138,14 +128,12 @@ public sealed partial class SettingsForm2 : Form {
   }
 
   void StartWork() {
-    object[] A_0 = new object[]{
+    object[] args = new object[]{
       this
     };
-    MethodInvoker b = ResourceLoader.GetInvoker();
-    System.IO.Stream c = ResourceLoader.GetStream();
-    string d = "k'3MjT:_aJ";
-    object[] e = A_0;
-    b.Invoke(c, d, e);
+    MethodInvoker invoker = ResourceLoader.GetInvoker();
+    Stream stream = ResourceLoader.GetStream();
+    invoker.Invoke(stream, "k'3MjT:_aJ", args);
   }
 
   [Body("k'3MjT:_aJ")]
@@ -165,14 +153,12 @@ public sealed partial class SettingsForm2 : Form {
   }
 
   void StopWork() {
-    object[] A_0 = new object[]{
+    object[] args = new object[]{
       this
     };
-    MethodInvoker b = ResourceLoader.GetInvoker();
-    System.IO.Stream c = ResourceLoader.GetStream();
-    string d = "b]f\\OT:_aJ";
-    object[] e = A_0;
-    b.Invoke(c, d, e);
+    MethodInvoker invoker = ResourceLoader.GetInvoker();
+    Stream stream = ResourceLoader.GetStream();
+    invoker.Invoke(stream, "b]f\\OT:_aJ", args);
   }
 
   [Body("b]f\\OT:_aJ")]
@@ -181,15 +167,13 @@ public sealed partial class SettingsForm2 : Form {
   }
 
   void AppendMessage(string message) {
-    object[] A_1 = new object[]{
+    object[] args = new object[]{
       this,
       message
     };
-    MethodInvoker b = ResourceLoader.GetInvoker();
-    System.IO.Stream c = ResourceLoader.GetStream();
-    string d = "<L'/JT:_aJ";
-    object[] e = A_1;
-    b.Invoke(c, d, e);
+    MethodInvoker invoker = ResourceLoader.GetInvoker();
+    Stream stream = ResourceLoader.GetStream();
+    invoker.Invoke(stream, "<L'/JT:_aJ", args);
   }
 
   [Body("<L'/JT:_aJ")]
@@ -222,16 +206,14 @@ public sealed partial class SettingsForm2 : Form {
   }
 
   void ReadData(BackgroundWorker worker, DoWorkEventArgs e) {
-    object[] A_2 = new object[]{
+    object[] args = new object[]{
       this,
       worker,
       e
     };
-    MethodInvoker b = ResourceLoader.GetInvoker();
-    System.IO.Stream c = ResourceLoader.GetStream();
-    string d = ">_ScAT:_aJ";
-    object[] f = A_2;
-    b.Invoke(c, d, f);
+    MethodInvoker invoker = ResourceLoader.GetInvoker();
+    Stream stream = ResourceLoader.GetStream();
+    invoker.Invoke(stream, ">_ScAT:_aJ", args);
   }
 
   [Body(">_ScAT:_aJ")]
@@ -241,16 +223,14 @@ public sealed partial class SettingsForm2 : Form {
   }
 
   void WriteData(BackgroundWorker worker, DoWorkEventArgs e) {
-    object[] A_2 = new object[]{
+    object[] args = new object[]{
       this,
       worker,
       e
     };
-    MethodInvoker b = ResourceLoader.GetInvoker();
-    System.IO.Stream c = ResourceLoader.GetStream();
-    string d = "I\"S#_T:_aJ";
-    object[] f = A_2;
-    b.Invoke(c, d, f);
+    MethodInvoker invoker = ResourceLoader.GetInvoker();
+    Stream stream = ResourceLoader.GetStream();
+    invoker.Invoke(stream, "I\"S#_T:_aJ", args);
   }
 
   [Body("I\"S#_T:_aJ")]
@@ -270,39 +250,35 @@ public sealed partial class SettingsForm2 : Form {
     return MessageBox.Show(this, "Stop reading?", Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
   }
 
-  void worker_DoWork(object a, DoWorkEventArgs e) {
-    object[] A_1 = new object[]{
+  void worker_DoWork(object sender, DoWorkEventArgs e) {
+    object[] args = new object[]{
       this,
-      a,
+      sender,
       e
     };
-    MethodInvoker b = ResourceLoader.GetInvoker();
-    System.IO.Stream c = ResourceLoader.GetStream();
-    string d = "3PD#VT:_aJ";
-    object[] f = A_1;
-    b.Invoke(c, d, f);
+    MethodInvoker invoker = ResourceLoader.GetInvoker();
+    Stream stream = ResourceLoader.GetStream();
+    invoker.Invoke(stream, "3PD#VT:_aJ", args);
   }
 
   [Body("3PD#VT:_aJ")]
-  void worker_DoWorkBody(object a, DoWorkEventArgs e) {
-    e.Result = RunWork(e.Argument != null, (BackgroundWorker)a, e);
+  void worker_DoWorkBody(object sender, DoWorkEventArgs e) {
+    e.Result = RunWork(e.Argument != null, (BackgroundWorker)sender, e);
   }
 
-  void worker_RunWorkerCompleted(object a, RunWorkerCompletedEventArgs e) {
-    object[] A_1 = new object[]{
+  void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
+    object[] args = new object[]{
       this,
-      a,
+      sender,
       e
     };
-    MethodInvoker b = ResourceLoader.GetInvoker();
-    System.IO.Stream c = ResourceLoader.GetStream();
-    string d = "B\"FS+T:_aJ";
-    object[] f = A_1;
-    b.Invoke(c, d, f);
+    MethodInvoker invoker = ResourceLoader.GetInvoker();
+    Stream stream = ResourceLoader.GetStream();
+    invoker.Invoke(stream, "B\"FS+T:_aJ", args);
   }
 
   [Body("B\"FS+T:_aJ")]
-  void worker_RunWorkerCompletedBody(object a, RunWorkerCompletedEventArgs e) {
+  void worker_RunWorkerCompletedBody(object sender, RunWorkerCompletedEventArgs e) {
     StopWork();
     AppendMessage(e.Result.ToString());
     RefreshState();
@@ -310,40 +286,36 @@ public sealed partial class SettingsForm2 : Form {
       Close();
   }
 
-  void worker_ProgressChanged(object a, ProgressChangedEventArgs e) {
-    object[] A_1 = new object[]{
+  void worker_ProgressChanged(object sender, ProgressChangedEventArgs e) {
+    object[] args = new object[]{
       this,
-      a,
+      sender,
       e
     };
-    MethodInvoker b = ResourceLoader.GetInvoker();
-    System.IO.Stream c = ResourceLoader.GetStream();
-    string d = "\"Lt%qT:_aJ";
-    object[] f = A_1;
-    b.Invoke(c, d, f);
+    MethodInvoker invoker = ResourceLoader.GetInvoker();
+    Stream stream = ResourceLoader.GetStream();
+    invoker.Invoke(stream, "\"Lt%qT:_aJ", args);
   }
 
   [Body("\"Lt%qT:_aJ")]
-  void worker_ProgressChangedBody(object a, ProgressChangedEventArgs e) {
+  void worker_ProgressChangedBody(object sender, ProgressChangedEventArgs e) {
     progressBar.Value = e.ProgressPercentage;
   }
 
-  bool HandleStatus(object A_0, SettingsForm2.StatusChangedArgs A_1) {
-    AppendMessage(A_1.Message);
-    worker.ReportProgress(A_1.Progress.Percent);
+  bool HandleStatus(object sender, StatusChangedArgs e) {
+    AppendMessage(e.Message);
+    worker.ReportProgress(e.Progress.Percent);
     return !worker.CancellationPending;
   }
 
   protected override void Dispose(bool disposing) {
-    object[] A_0 = new object[]{
+    object[] args = new object[]{
       this,
       disposing
     };
-    MethodInvoker b = ResourceLoader.GetInvoker();
-    System.IO.Stream c = ResourceLoader.GetStream();
-    string d = "&4`@bT:_aJ";
-    object[] e = A_0;
-    b.Invoke(c, d, e);
+    MethodInvoker invoker = ResourceLoader.GetInvoker();
+    Stream stream = ResourceLoader.GetStream();
+    invoker.Invoke(stream, "&4`@bT:_aJ", args);
   }
 
   [Body("&4`@bT:_aJ")]
@@ -354,14 +326,12 @@ public sealed partial class SettingsForm2 : Form {
   }
 
   void InitializeComponent() {
-    object[] A_0 = new object[]{
+    object[] args = new object[]{
       this
     };
-    MethodInvoker b = ResourceLoader.GetInvoker();
-    System.IO.Stream c = ResourceLoader.GetStream();
-    string d = "]UtdfT:_aJ";
-    object[] e = A_0;
-    b.Invoke(c, d, e);
+    MethodInvoker invoker = ResourceLoader.GetInvoker();
+    Stream stream = ResourceLoader.GetStream();
+    invoker.Invoke(stream, "]UtdfT:_aJ", args);
   }
 
   [Body("]UtdfT:_aJ")]
@@ -392,29 +362,18 @@ public sealed partial class SettingsForm2 : Form {
     FormClosing += SettingsForm2_FormClosing;
   }
 
-  static void CreateRemoteCaller(ref RemoteCaller A_0) {
-    object[] A_1 = new object[]{
-      A_0
-    };
-    MethodInvoker b = ResourceLoader.GetInvoker();
-    System.IO.Stream c = ResourceLoader.GetStream();
-    try {
-      A_1[0] = new RemoteCaller();
-    } finally {
-      A_0 = (RemoteCaller)A_1[0];
-    }
+  static void CreateRemoteCaller(ref RemoteCaller remoteCaller) {
+    remoteCaller = new RemoteCaller();
   }
 
   void InitializeForm(bool bmp) {
-    object[] A_1 = new object[]{
+    object[] args = new object[]{
       this,
       bmp
     };
-    MethodInvoker b = ResourceLoader.GetInvoker();
-    System.IO.Stream c = ResourceLoader.GetStream();
-    string d = "]18KcT:_aJ";
-    object[] e = A_1;
-    b.Invoke(c, d, e);
+    MethodInvoker invoker = ResourceLoader.GetInvoker();
+    Stream stream = ResourceLoader.GetStream();
+    invoker.Invoke(stream, "]18KcT:_aJ", args);
   }
 
   [Body("]18KcT:_aJ")]
@@ -444,16 +403,14 @@ public sealed partial class SettingsForm2 : Form {
     }
 
     void Initialize(string msg, et inc) {
-      object[] A_2 = new object[]{
+      object[] args = new object[]{
         this,
         msg,
         inc
       };
-      MethodInvoker b = ResourceLoader.GetInvoker();
-      System.IO.Stream c = ResourceLoader.GetStream();
-      string d = "ca048T:_aJ";
-      object[] e = A_2;
-      b.Invoke(c, d, e);
+      MethodInvoker invoker = ResourceLoader.GetInvoker();
+      Stream stream = ResourceLoader.GetStream();
+      invoker.Invoke(stream, "ca048T:_aJ", args);
     }
 
     [Body("ca048T:_aJ")]
