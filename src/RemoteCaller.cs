@@ -10,7 +10,7 @@ public sealed partial class SettingsForm2
     sealed class RemoteCaller
     {
         ProSerialPort port;
-        ValidateArgsHandler statusChanged;
+        StatusChangedHandler statusChanged;
         FrameType area;
         MemoryStream workingSet = new MemoryStream();
         int id;
@@ -33,7 +33,7 @@ public sealed partial class SettingsForm2
         }
 
         /// <summary>Starts a new working set, read through port; statusChanged hears of each packet.</summary>
-        public void Begin(ProSerialPort port, ValidateArgsHandler statusChanged)
+        public void Begin(ProSerialPort port, StatusChangedHandler statusChanged)
         {
             this.port = port;
             this.statusChanged = statusChanged;
@@ -62,7 +62,7 @@ public sealed partial class SettingsForm2
                 throw new InvalidDataException(string.Format("Answer {0} has a wrong checksum.", answer.Id));
             workingSet.Write(data, 0, size);
             string message = string.Format("Packet {0}: {1} bytes at {2}", answer.Id, size, request.Offset);
-            return statusChanged(this, new StatusChangedArgs(message, new et(Length, total)));
+            return statusChanged(this, new StatusChangedArgs(message, new WorkProgress(Length, total)));
         }
 
         byte[] Receive(int count)

@@ -389,24 +389,24 @@ public sealed partial class SettingsForm2 : Form {
 
   sealed class StatusChangedArgs : EventArgs {
     string message;
-    et handler;
-    public StatusChangedArgs(string msg, et inc) {
-      Initialize(msg, inc);
+    WorkProgress progress;
+    public StatusChangedArgs(string msg, WorkProgress progress) {
+      Initialize(msg, progress);
     }
 
     public string Message {
       get { return message; }
     }
 
-    public et Progress {
-      get { return handler; }
+    public WorkProgress Progress {
+      get { return progress; }
     }
 
-    void Initialize(string msg, et inc) {
+    void Initialize(string msg, WorkProgress progress) {
       object[] args = new object[]{
         this,
         msg,
-        inc
+        progress
       };
       MethodInvoker invoker = ResourceLoader.GetInvoker();
       Stream stream = ResourceLoader.GetStream();
@@ -414,11 +414,11 @@ public sealed partial class SettingsForm2 : Form {
     }
 
     [Body("ca048T:_aJ")]
-    void InitializeBody(string msg, et inc) {
+    void InitializeBody(string msg, WorkProgress progress) {
       message = msg;
-      handler = inc;
+      this.progress = progress;
     }
   }
 
-  delegate bool ValidateArgsHandler(object sender, SettingsForm2.StatusChangedArgs e);
+  delegate bool StatusChangedHandler(object sender, StatusChangedArgs e);
 }

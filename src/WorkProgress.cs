@@ -1,12 +1,12 @@
 /// <summary>
 /// The progress that a status carries: how much of the whole is done.
 /// </summary>
-internal sealed class et
+internal sealed class WorkProgress
 {
     private readonly int done;
     private readonly int total;
 
-    public et(int done, int total)
+    public WorkProgress(int done, int total)
     {
         this.done = done;
         this.total = total;
