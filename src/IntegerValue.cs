@@ -60,7 +60,7 @@ internal sealed class IntegerValue : ValueBase2
 
     public override ValueKind Kind
     {
-        get { return ValueKind.Integer; }
+        get { return ValueKind.Int; }
     }
 
     public override ValueBase2 Combine(ValueBase2 other)
@@ -71,31 +71,31 @@ internal sealed class IntegerValue : ValueBase2
             case ValueKind.Byte:
                 Value = (int)Convert.ToByte(((BoolValue)other).Value);
                 break;
-            case ValueKind.Int16:
+            case ValueKind.Short:
                 Value = (int)((Int16Value)other).Value;
                 break;
-            case ValueKind.Short2:
+            case ValueKind.SByte:
                 Value = (int)((ShortValue2)other).Value;
                 break;
-            case ValueKind.Integer:
+            case ValueKind.Int:
                 Value = ((IntegerValue)other).Value;
                 break;
-            case ValueKind.Single:
+            case ValueKind.UInt:
                 Value = (int)((SingleValue)other).Value;
                 break;
             case ValueKind.UShort:
                 Value = (int)((ShortValue)other).Value;
                 break;
-            case ValueKind.UInt64:
+            case ValueKind.ULong:
                 Value = Convert.ToInt32(((UInt64Value)other).Value);
                 break;
             case ValueKind.Decimal:
                 Value = Convert.ToInt32(((DecimalValue)other).Value);
                 break;
-            case ValueKind.Boolean:
+            case ValueKind.Bool:
                 Value = Convert.ToInt32(((BooleanValue)other).Value);
                 break;
-            case ValueKind.Pointer:
+            case ValueKind.IntPtr:
                 Value = (int)((PointerValue)other).Pointer;
                 break;
             case ValueKind.UIntPtr:
@@ -107,10 +107,10 @@ internal sealed class IntegerValue : ValueBase2
             case ValueKind.Double:
                 Value = (int)((DoubleValue)other).Value;
                 break;
-            case ValueKind.Double2:
+            case ValueKind.Char:
                 Value = (int)((DoubleValue2)other).Value;
                 break;
-            case ValueKind.Int64:
+            case ValueKind.Long:
                 Value = (int)((Int64Value)other).Value;
                 break;
             default:

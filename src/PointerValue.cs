@@ -30,43 +30,42 @@ internal sealed class PointerValue : ValueBase2
 
     public override ValueKind Kind
     {
-        get { return ValueKind.Pointer; }
+        get { return ValueKind.IntPtr; }
     }
 
     public override ValueBase2 Combine(ValueBase2 other)
     {
         Timestamp = other.Timestamp;
-        ValueKind kind = other.Kind;
-        switch (kind)
+        switch (other.Kind)
         {
-            case ValueKind.Pointer:
+            case ValueKind.IntPtr:
                 Pointer = ((PointerValue)other).Pointer;
                 break;
-            case ValueKind.Int16:
+            case ValueKind.Short:
                 Pointer = (IntPtr)(int)((Int16Value)other).Value;
                 break;
-            case ValueKind.Short2:
+            case ValueKind.SByte:
                 Pointer = (IntPtr)(int)((ShortValue2)other).Value;
                 break;
-            case ValueKind.Integer:
+            case ValueKind.Int:
                 Pointer = (IntPtr)((IntegerValue)other).Value;
                 break;
-            case ValueKind.Single:
+            case ValueKind.UInt:
                 Pointer = (IntPtr)(int)((SingleValue)other).Value;
                 break;
             case ValueKind.UShort:
                 Pointer = (IntPtr)(int)((ShortValue)other).Value;
                 break;
-            case ValueKind.Int64:
+            case ValueKind.Long:
                 Pointer = (IntPtr)(long)((Int64Value)other).Value;
                 break;
-            case ValueKind.UInt64:
+            case ValueKind.ULong:
                 Pointer = (IntPtr)((UInt64Value)other).Value;
                 break;
-            case ValueKind.Double2:
+            case ValueKind.Char:
                 Pointer = (IntPtr)(long)((DoubleValue2)other).Value;
                 break;
-            case ValueKind.Boolean:
+            case ValueKind.Bool:
                 Pointer = (IntPtr)Convert.ToInt32(((BooleanValue)other).Value);
                 break;
             case ValueKind.Float:
@@ -79,8 +78,7 @@ internal sealed class PointerValue : ValueBase2
                 Pointer = (IntPtr)(long)((DoubleValue)other).Value;
                 break;
             case ValueKind.Method:
-                MethodValue method = (MethodValue)other;
-                Pointer = method.bmg();
+                Pointer = ((MethodValue)other).Value;
                 break;
             default:
                 throw new ArgumentOutOfRangeException();

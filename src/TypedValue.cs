@@ -50,12 +50,4 @@ internal sealed class DoubleValue2 : TypedValue<char> { public override ValueKin
 internal sealed class UIntPtrValue : TypedValue<UIntPtr> { public override ValueKind Kind { get { return ValueKind.UIntPtr; } } }
 
 /// <summary>A method's pointer.</summary>
-internal sealed class MethodValue : TypedValue<IntPtr>
-{
-    public override ValueKind Kind { get { return ValueKind.Method; } }
-
-    public IntPtr bmg()
-    {
-        return Value;
-    }
-}
+internal sealed class MethodValue : TypedValue<IntPtr> { public override ValueKind Kind { get { return ValueKind.Method; } } }
