@@ -13,11 +13,10 @@ sealed class IntValueHolder : ValueBase2 {
   public override ValueKind Kind {
     get { return ValueKind.Int; }
   }
-  public override ValueBase2 Combine(ValueBase2 d) {
-    Timestamp = d.Timestamp;
-    ValueKind A_0 = d.Kind;
-    if (A_0 == ValueKind.Int) {
-      SetValue(((IntValueHolder)d).GetValue());
+  public override ValueBase2 Combine(ValueBase2 other) {
+    Timestamp = other.Timestamp;
+    if (other.Kind == ValueKind.Int) {
+      SetValue(((IntValueHolder)other).GetValue());
     }
     else {
       throw new ArgumentOutOfRangeException();
@@ -25,9 +24,9 @@ sealed class IntValueHolder : ValueBase2 {
     return this;
   }
   public override ValueBase2 Clone() {
-    IntValueHolder A_0 = new IntValueHolder();
-    A_0.SetValue(number);
-    A_0.Timestamp = Timestamp;
-    return A_0;
+    IntValueHolder copy = new IntValueHolder();
+    copy.SetValue(number);
+    copy.Timestamp = Timestamp;
+    return copy;
   }
 }

@@ -24,7 +24,7 @@ internal sealed class IntegerValue : ValueBase2
         }
         if (value is ushort)
         {
-            Value = (int)(ushort)value;
+            Value = (ushort)value;
             return;
         }
         if (value is uint)
@@ -69,13 +69,13 @@ internal sealed class IntegerValue : ValueBase2
         switch (other.Kind)
         {
             case ValueKind.Byte:
-                Value = (int)Convert.ToByte(((BoolValue)other).Value);
+                Value = ((BoolValue)other).Value;
                 break;
             case ValueKind.Short:
-                Value = (int)((Int16Value)other).Value;
+                Value = ((Int16Value)other).Value;
                 break;
             case ValueKind.SByte:
-                Value = (int)((ShortValue2)other).Value;
+                Value = ((ShortValue2)other).Value;
                 break;
             case ValueKind.Int:
                 Value = ((IntegerValue)other).Value;
@@ -84,7 +84,7 @@ internal sealed class IntegerValue : ValueBase2
                 Value = (int)((SingleValue)other).Value;
                 break;
             case ValueKind.UShort:
-                Value = (int)((ShortValue)other).Value;
+                Value = ((ShortValue)other).Value;
                 break;
             case ValueKind.ULong:
                 Value = Convert.ToInt32(((UInt64Value)other).Value);
@@ -108,7 +108,7 @@ internal sealed class IntegerValue : ValueBase2
                 Value = (int)((DoubleValue)other).Value;
                 break;
             case ValueKind.Char:
-                Value = (int)((DoubleValue2)other).Value;
+                Value = ((DoubleValue2)other).Value;
                 break;
             case ValueKind.Long:
                 Value = (int)((Int64Value)other).Value;

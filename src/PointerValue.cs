@@ -42,10 +42,10 @@ internal sealed class PointerValue : ValueBase2
                 Pointer = ((PointerValue)other).Pointer;
                 break;
             case ValueKind.Short:
-                Pointer = (IntPtr)(int)((Int16Value)other).Value;
+                Pointer = (IntPtr)((Int16Value)other).Value;
                 break;
             case ValueKind.SByte:
-                Pointer = (IntPtr)(int)((ShortValue2)other).Value;
+                Pointer = (IntPtr)((ShortValue2)other).Value;
                 break;
             case ValueKind.Int:
                 Pointer = (IntPtr)((IntegerValue)other).Value;
@@ -54,16 +54,16 @@ internal sealed class PointerValue : ValueBase2
                 Pointer = (IntPtr)(int)((SingleValue)other).Value;
                 break;
             case ValueKind.UShort:
-                Pointer = (IntPtr)(int)((ShortValue)other).Value;
+                Pointer = (IntPtr)((ShortValue)other).Value;
                 break;
             case ValueKind.Long:
-                Pointer = (IntPtr)(long)((Int64Value)other).Value;
+                Pointer = (IntPtr)((Int64Value)other).Value;
                 break;
             case ValueKind.ULong:
                 Pointer = (IntPtr)((UInt64Value)other).Value;
                 break;
             case ValueKind.Char:
-                Pointer = (IntPtr)(long)((DoubleValue2)other).Value;
+                Pointer = (IntPtr)((DoubleValue2)other).Value;
                 break;
             case ValueKind.Bool:
                 Pointer = (IntPtr)Convert.ToInt32(((BooleanValue)other).Value);

@@ -26,7 +26,7 @@ sealed class ShortValue : ValueBase2
 
     public override object GetValue()
     {
-        return (object)this.Value;
+        return this.Value;
     }
 
     public override void SetValue(object value)
@@ -106,10 +106,10 @@ sealed class ShortValue : ValueBase2
                 Value = Convert.ToUInt16(((BooleanValue)token).Value);
                 break;
             case ValueKind.Byte:
-                Value = (ushort)Convert.ToByte(((BoolValue)token).Value);
+                Value = ((BoolValue)token).Value;
                 break;
             case ValueKind.Char:
-                Value = (ushort)((DoubleValue2)token).Value;
+                Value = ((DoubleValue2)token).Value;
                 break;
             case ValueKind.Decimal:
                 Value = Convert.ToUInt16(((DecimalValue)token).Value);

@@ -52,9 +52,9 @@ sealed class XorStream : Stream {
       this.GetInnerStream().Position = value;
     }
   }
-  byte Transform(byte btde, long seed) {
-    byte key = (byte)((long)(ulong)(uint)mask | seed);
-    return (byte)(btde ^ key);
+  byte Transform(byte value, long seed) {
+    byte key = (byte)((uint)mask | seed);
+    return (byte)(value ^ key);
   }
 
   public override void Write(byte[] buffer, int offset, int count) {
@@ -62,7 +62,7 @@ sealed class XorStream : Stream {
     Buffer.BlockCopy(buffer, offset, enc, 0, count);
     long seed = this.Position;
     for (int i = 0; i < count; i++) {
-      enc[i] = (byte)(Transform(enc[i], seed + i));
+      enc[i] = Transform(enc[i], seed + i);
     }
     this.GetInnerStream().Write(enc, 0, count);
   }
@@ -71,7 +71,7 @@ sealed class XorStream : Stream {
     byte[] dec = new byte[count];
     int read = this.GetInnerStream().Read(dec, 0, count);
     for (int i = 0; i < read; i++) {
-      buffer[i + offset] = (byte)(Transform(dec[i], seed + i));
+      buffer[i + offset] = Transform(dec[i], seed + i);
     }
     return read;
   }
