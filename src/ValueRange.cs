@@ -54,22 +54,22 @@ internal sealed class ValueRange : IEquatable<ValueRange>
 
     public static ValueRange RangeV
     {
-        get { return new ValueRange(StringTable.adr(-576343579), 136, 174); }
+        get { return new ValueRange(StringTable.Get(-576343579), 136, 174); }
     }
 
     public static ValueRange RangeM
     {
-        get { return new ValueRange(StringTable.adr(-576343571), 350, 390); }
+        get { return new ValueRange(StringTable.Get(-576343571), 350, 390); }
     }
 
     public static ValueRange RangeU
     {
-        get { return new ValueRange(StringTable.adr(-576343563), 400, 480); }
+        get { return new ValueRange(StringTable.Get(-576343563), 400, 480); }
     }
 
     public static ValueRange RangeUH
     {
-        get { return new ValueRange(StringTable.adr(-576343555), 450, 520); }
+        get { return new ValueRange(StringTable.Get(-576343555), 450, 520); }
     }
 
     public override string ToString()
