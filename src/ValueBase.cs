@@ -6,7 +6,7 @@ internal abstract class ValueBase : AbstractValue
 
     public abstract object GetValue();
 
-    public abstract void SetValue2(object value);
+    public abstract void SetValue(object value);
 
     public abstract bool IsSameAs(ValueBase other);
 
